@@ -119,6 +119,8 @@ public class MainMenuScript : MonoBehaviour
 
 		public GameObject adGameObject;
 
+		public Purchaser purchaser;
+
 		void OnEnable ()
 		{
 			// A missing "sfx" key reads as 0, so sound effects start off until the player turns
@@ -732,9 +734,11 @@ public class MainMenuScript : MonoBehaviour
 
 		public void restoreButton ()
 		{
+			purchaser.RestorePurchases ();
 		}
 
 		public void removeAdsButton ()
 		{
+			purchaser.BuyNoAds ();
 		}
 }

@@ -524,20 +524,18 @@ public class Player : Photon.PunBehaviour {
                 StartCoroutine(LoadMainMenu());
             }
 
+        } else {
+            previousPositionCount = 0;
         }
 
         if (goingUp) {
             myRigidBody.MovePosition(myRigidBody.position + Vector2.up * playerSpeed);
-            previousPositionCount = 0;
         } else if (goingRight) {
             myRigidBody.MovePosition(myRigidBody.position + Vector2.right * playerSpeed);
-            previousPositionCount = 0;
         } else if (goingDown) {
             myRigidBody.MovePosition(myRigidBody.position - Vector2.up * playerSpeed);
-            previousPositionCount = 0;
         } else if (goingLeft) {
             myRigidBody.MovePosition(myRigidBody.position - Vector2.right * playerSpeed);
-            previousPositionCount = 0;
         }
         // This is stored after MovePosition is queued, so it holds the position before the next
         // physics step applies the move.

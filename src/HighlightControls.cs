@@ -1,0 +1,11 @@
+using UnityEngine;
+
+public class HighlightControls : MonoBehaviour
+{
+public Animation highlightAnim;
+
+public void Changed()
+	{
+	highlightAnim.Play();
+	}
+}
