@@ -146,7 +146,7 @@ public static class Commands
 			var s = g.name + (g.tag != "Untagged" ? " [" + g.tag + "]" : "") + " " + (Vector2)g.transform.position;
 			if (g.GetComponent<Text>() is Text t && t.enabled && t.text != "")
 				s += " text=\"" + t.text + "\"";
-			if (g.GetComponent<SpriteRenderer>() is SpriteRenderer r && r.enabled && (r.sprite != null || g.GetComponent<CustomizePowerUpColor>() == null))
+			if (g.GetComponent<SpriteRenderer>() is SpriteRenderer r && r.enabled)
 				s += " sprite=" + r.sprite?.name + " color=" + r.color;
 			if (g.GetComponent<Image>()?.sprite is Sprite sprite)
 				s += " sprite=" + sprite.name;

@@ -98,7 +98,7 @@ public class PlayerAIWanderer9 : Photon.PunBehaviour {
 		yield return new WaitForSeconds (2f);
 		myTrail.lifeTime = 0;
 		yield return new WaitForSeconds (1f);
-		myRigidBody.position = new Vector2 (-50f, 50f);
+		myRigidBody.MovePosition (new Vector2 (-50f, 50f));
 		direction = aiUP;
 		playerSpeed = 0.2f;
 		yield return new WaitForSeconds (1f);

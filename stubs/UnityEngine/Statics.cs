@@ -12,7 +12,7 @@ namespace UnityEngine
 		public static float deltaTime => Host.Step;
 	}
 
-	public enum TouchPhase { Began, Moved, Stationary, Ended, Canceled }
+	public enum TouchPhase { Began, Moved, Ended, Canceled }
 
 	public struct Touch
 	{
@@ -45,7 +45,7 @@ namespace UnityEngine
 		public static void Log(object message) => Host.Output.WriteLine(message);
 	}
 
-	public enum RuntimePlatform { OSXPlayer, WindowsPlayer, IPhonePlayer, Android, LinuxPlayer }
+	public enum RuntimePlatform { OSXPlayer, IPhonePlayer, LinuxPlayer }
 
 	public static class Application
 	{
