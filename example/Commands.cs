@@ -46,8 +46,8 @@ public static class Commands
 					Host.Output.WriteLine(p.Key + " = " + p.Value);
 				return;
 			}
-		} catch (Exception e) when (e is FormatException || e is NullReferenceException || e is ArgumentException) {
-			Host.Output.WriteLine("not done: " + e.Message);
+		} catch (Exception e) when (e is FormatException || e is NullReferenceException || e is ArgumentException || e is System.Reflection.TargetInvocationException) {
+			Host.Output.WriteLine("not done: " + (e.InnerException ?? e).Message);
 			return;
 		}
 		Host.Output.WriteLine(Usage);

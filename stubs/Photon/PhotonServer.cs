@@ -102,5 +102,5 @@ public static class PhotonServer
 		return p;
 	}
 
-	static PhotonPlayer Find(string playerName) => System.Array.Find(PhotonNetwork.playerList, p => p.name == playerName);
+	static PhotonPlayer Find(string playerName) => System.Array.Find(PhotonNetwork.playerList, p => p.name == playerName) ?? throw new System.ArgumentException("no player " + playerName);
 }
