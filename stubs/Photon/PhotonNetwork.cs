@@ -176,9 +176,7 @@ public static class PhotonNetwork
 		foreach (var mb in Host.Behaviours())
 			if (mb is PhotonView view && view.isMine && view.gameObject.activeSelf) {
 				var stream = new PhotonStream(true, null);
-				foreach (var c in view.gameObject.components.ToArray())
-					if (Host.Method(c.GetType(), "OnPhotonSerializeView") != null)
-						Host.Call(c, "OnPhotonSerializeView", stream, new PhotonMessageInfo());
+				view.Run("OnPhotonSerializeView", new object[] { stream, new PhotonMessageInfo() });
 				view.sent = stream.ToArray();
 			}
 	}

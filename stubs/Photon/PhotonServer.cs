@@ -72,10 +72,7 @@ public static class PhotonServer
 	/// <summary>A remote car's state arrives: its view's OnPhotonSerializeView reads the values.</summary>
 	public static void State(int viewId, params object[] values)
 	{
-		var view = View(viewId);
-		foreach (var c in view.gameObject.components.ToArray())
-			if (Host.Method(c.GetType(), "OnPhotonSerializeView") != null)
-				Host.Call(c, "OnPhotonSerializeView", new PhotonStream(false, values), new PhotonMessageInfo());
+		View(viewId).Run("OnPhotonSerializeView", new object[] { new PhotonStream(false, values), new PhotonMessageInfo() });
 	}
 
 	/// <summary>What the local view last wrote to its stream.</summary>

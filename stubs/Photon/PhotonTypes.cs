@@ -50,7 +50,7 @@ public class PhotonView : Photon.MonoBehaviour
 			Host.Output.WriteLine("rpc " + methodName + " -> " + targetPlayer.name + " (" + string.Join(", ", parameters) + ")");
 	}
 
-	/// <summary>Runs the RPC method on each component of this view's object that has it.</summary>
+	/// <summary>Runs the method (an RPC, or the stream's serializer) on each component of this view's object that has it.</summary>
 	internal void Run(string methodName, object[] parameters)
 	{
 		foreach (var c in gameObject.components.ToArray())
