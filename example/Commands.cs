@@ -156,6 +156,12 @@ public static class Commands
 				s += " sound=" + a.lastPlayed?.name + (a.isPlaying ? " playing" : "");
 			if (g.GetComponent<MeshFilter>()?.mesh is Mesh m)
 				s += " mesh=" + m.vertices.Length + " vertices";
+			if (g.GetComponent<ParticleSystem>() is ParticleSystem ps && ps.isPlaying)
+				s += " particle playing";
+			if (g.GetComponent<Renderer>()?.material?.mainTexture is Texture tex)
+				s += " texture=" + tex.name;
+			if (g.GetComponent<Camera>() is Camera c)
+				s += $" size={c.orthographicSize:0.##}";
 			Host.Output.WriteLine(s);
 		}
 	}

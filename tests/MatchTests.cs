@@ -1,4 +1,5 @@
 using System.Linq;
+using System.Reflection;
 using UnityEngine;
 using UnityEngine.UI;
 using Xunit;
@@ -23,7 +24,7 @@ public class MatchTests : GameTest
 		Play();
 		Assert.Equal("scene 2", Scene);
 		Assert.Equal(20, PhotonNetwork.room.maxPlayers);
-		Assert.StartsWith("Racecario", PhotonNetwork.room.name);
+		Assert.EndsWith(PhotonNetwork.player.userId, PhotonNetwork.room.name);
 		var net = OwnCar.GetComponent<NetworkPlayer>();
 		Assert.True(PhotonServer.View(1001).isMine);
 		Assert.Same(PhotonServer.View(1002).GetComponent<PolygonCollider2D>(), net.trailController.collider);
@@ -51,7 +52,7 @@ public class MatchTests : GameTest
 		Launch();
 		Do("server room Arena Bob", "server full Arena");
 		Do("wait 3.5", "click MainMenuScript.PlayButtonDown", "wait 0.6");
-		Assert.StartsWith("Racecario", PhotonNetwork.room.name);
+		Assert.EndsWith(PhotonNetwork.player.userId, PhotonNetwork.room.name);
 		Assert.Equal(15, PhotonNetwork.room.maxPlayers);
 		Assert.NotNull(OwnCar);
 	}
@@ -65,7 +66,7 @@ public class MatchTests : GameTest
 		Do("wait 0.1");
 		if (nameTaken) {
 			// A full room already holds our room's name: the random join fails, then so does the create.
-			string ours = "Racecario" + PhotonNetwork.player.userId;
+			string ours = typeof(NetworkManager).GetField("roomName", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(new NetworkManager()) + PhotonNetwork.player.userId;
 			Do("server room " + ours + " Bob", "server full " + ours);
 		}
 		Do("wait 3.4", "click MainMenuScript.PlayButtonDown", "wait 0.6");

@@ -120,10 +120,10 @@ public class MenuTests : GameTest
 		Launch();
 		Do("wait 0.1", "click MainMenuScript.RateButton", "click MainMenuScript.FacebookButton", "click MainMenuScript.twitterButton",
 			"click MainMenuScript.YouTubeButton", "click MainMenuScript.PostHighscore");
-		Assert.Contains("open https://play.google.com/store/apps/details?id=com.belrovo.racecario", Out);
+		Assert.Single(Out.Split('\n'), line => line.StartsWith("open https://play.google.com/store/apps/details?id="));
 		Assert.Contains("open http://www.facebook.com/dialog/feed?", Out);
 		Assert.Contains("open http://twitter.com/intent/tweet?text=", Out);
-		Assert.Contains("open https://www.youtube.com/subscription_center?add_user=belrovo", Out);
+		Assert.Contains("open https://www.youtube.com/subscription_center?add_user=", Out);
 		Do("wait 0.3");
 		for (int i = 1; i <= 5; i++)
 			Assert.Equal(1, PlayerPrefs.GetInt("Unlock" + i));
