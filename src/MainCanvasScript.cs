@@ -8,6 +8,6 @@ void Start ()
 	{
 	// Find matches the exact name, case included, and only among active objects; it gives null
 	// when none matches.
-	thisGameObject = GameObject.Find("playerCar 1(clone)");
+	thisGameObject = GameObject.Find("playerCar 1(Clone)");
 	}
 }

@@ -226,9 +226,10 @@ public class MainMenuScript : MonoBehaviour
 
 					playButtonAnim.Play ("FadeInCanvas");
 					checkConnect = true;
+					yield break;
 				}
-				// Runs on every pass, including the one that just faded the button in, so
-				// "button01" replaces "FadeInCanvas" 0.168 s later.
+				// Runs on every pass before the connection; the pass that fades the button in ends
+				// above, so "FadeInCanvas" plays out.
 				yield return new WaitForSeconds (0.168f);
 				playButtonAnim.Play ("button01");
 			}

@@ -148,7 +148,10 @@ public class NetworkPlayer : Photon.PunBehaviour
 
 
 				// Delay is measured between successive receive calls using the shared Photon
-				// clock.
+				// clock; the first receive counts from itself, so its delay is 0.
+				if (lastSynchronizationTime == 0d) {
+					lastSynchronizationTime = PhotonNetwork.time;
+				}
 				syncDelay = PhotonNetwork.time - lastSynchronizationTime;
 
 				lastSynchronizationTime = PhotonNetwork.time;

@@ -38,8 +38,8 @@ public class Player : Photon.PunBehaviour {
 
     string firstPlayer, secondPlayer, thirdPlayer;
     /// <summary>
-    /// Scoreboard values hold their highest seen values between refreshes and go back to zero only
-    /// when the player count changes.
+    /// Scoreboard places are worked out again from every player's score on each refresh; the texts go
+    /// back to blank when the player count changes.
     /// </summary>
     int firstPlaceScoreNum = -1, secondPlaceScoreNum = -1, thirdPlaceScoreNum = -1;
     string[] topFiveNames;
@@ -190,6 +190,8 @@ public class Player : Photon.PunBehaviour {
                 previousListSize = PhotonNetwork.playerList.Length;
 
             }
+            firstPlayer = secondPlayer = thirdPlayer = string.Empty;
+            firstPlaceScoreNum = secondPlaceScoreNum = thirdPlaceScoreNum = 0;
             List<int> playerScoresList = new List<int>();
             List<string> playerNamesList = new List<string>();
             
@@ -201,12 +203,18 @@ public class Player : Photon.PunBehaviour {
             //Organizer Scores In Order From 1st Place To Last
             for (int i = 0; i < PhotonNetwork.playerList.Length; i++) {
                 if (playerScoresList[i] >= firstPlaceScoreNum && playerScoresList[i] != firstPlaceScoreNum) {
+                    thirdPlaceScoreNum = secondPlaceScoreNum;
+                    thirdPlayer = secondPlayer;
+                    secondPlaceScoreNum = firstPlaceScoreNum;
+                    secondPlayer = firstPlayer;
                     firstPlaceScoreNum = playerScoresList[i];
                     firstPlayer = playerNamesList[i];
-                } else if (playerScoresList[i] < firstPlaceScoreNum && playerScoresList[i] > secondPlaceScoreNum && playerScoresList[i] != secondPlaceScoreNum) {
+                } else if (playerScoresList[i] <= firstPlaceScoreNum && playerScoresList[i] > secondPlaceScoreNum && playerScoresList[i] != secondPlaceScoreNum) {
+                    thirdPlaceScoreNum = secondPlaceScoreNum;
+                    thirdPlayer = secondPlayer;
                     secondPlaceScoreNum = playerScoresList[i];
                     secondPlayer = playerNamesList[i];
-                } else if (playerScoresList[i] < secondPlaceScoreNum && playerScoresList[i] > thirdPlaceScoreNum && playerScoresList[i] != thirdPlaceScoreNum) {
+                } else if (playerScoresList[i] <= secondPlaceScoreNum && playerScoresList[i] > thirdPlaceScoreNum && playerScoresList[i] != thirdPlaceScoreNum) {
                     thirdPlaceScoreNum = playerScoresList[i];
                     thirdPlayer = playerNamesList[i];
                 }

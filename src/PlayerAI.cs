@@ -34,7 +34,7 @@ public class PlayerAI : Photon.PunBehaviour {
         playerTrails = GameObject.FindGameObjectsWithTag("BotTrail");
         //Set My Trail To The Previous Trail
         foreach (GameObject trail in playerTrails) {
-            if (trail.tag == "BotTrail") {
+            if (trail == bot1Trail) {
                 // lifeTime is zero while the mesh and collider are swapped, and is raised to 4
                 // only after the collider path has been cleared.
                 myTrail.lifeTime = 0;

@@ -106,10 +106,10 @@ public class PlayerAIWanderer9 : Photon.PunBehaviour {
 	}
 
 	IEnumerator chooseDirection() {
+		var prevInt = 0;
 		while (true) {
 			yield return new WaitForSeconds (0.5f);
 			var randomInt = Random.Range (0,4);
-			var prevInt = 0;
 			if (randomInt == 0) {
 				if (!goingDown && upTurnCounter < 2) {
 					direction = aiUP;
@@ -142,7 +142,7 @@ public class PlayerAIWanderer9 : Photon.PunBehaviour {
 				if (!goingRight && leftTurnCounter < 2) {
 					direction = aiLEFT;
 					goingDown = false;
-					goingRight = false;
+					goingUp = false;
 					goingLeft = true;
 					if (prevInt == 2) {
 						leftTurnCounter += 1;

@@ -30,9 +30,11 @@ public class RandomizeHelpText : MonoBehaviour {
 	}
 	
 	IEnumerator RandomizeTextHelpEnum() {
+		Color helpColor = txt.color;
 		while (true) {
 			helpTextAnim.Play ();
 			txt.fontSize = 15;
+			txt.color = helpColor;
 			yield return new WaitForSeconds (0.25f);;
 			txt.text = "You can destroy other cars and yourself with your trail";
 			yield return new WaitForSeconds (4.75f);

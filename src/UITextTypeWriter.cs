@@ -30,6 +30,9 @@ public class UITextTypeWriter : MonoBehaviour
 
     public void ChangeNames()
     {
+        // A new run starts from empty, and a run still typing is stopped first.
+        StopCoroutine("PlayText");
+        txt.text = string.Empty;
         StartCoroutine("PlayText");
     }
 }

@@ -247,12 +247,15 @@ public class MatchTests : GameTest
 	public void TheScoreboardShowsTheTopThreeAndResetsWhenAPlayerLeaves()
 	{
 		Play();
-		// Each refresh keeps the places it saw, so a higher score met later in the list settles the board
-		// on the next refresh.
-		Do("server join Ann 20", "server join Bob 30", "server join Cid 10", "wait 8.1");
+		// A higher score met later in the list moves the places it passes down; a tie takes the place below.
+		Do("server join Ann 20", "server join Bob 30", "server join Cid 10", "wait 4.1");
 		string Board() => string.Join(" | ", new[] { "First", "Second", "Third" }.Select(n => Get<Text>(n + "Display").text + " " + Get<Text>(n + "Score").text));
 		Assert.Equal("1. Bob 30 | 2. Ann 20 | 3. Cid 10", Board());
-		Do("server leave Bob", "wait 4");
+		Do("server join Dan 30", "wait 4");
+		Assert.Equal("1. Bob 30 | 2. Dan 30 | 3. Ann 20", Board());
+		Do("server score Bob 35", "wait 4");
+		Assert.Equal("1. Bob 35 | 2. Dan 30 | 3. Ann 20", Board());
+		Do("server leave Bob", "server leave Dan", "wait 4");
 		Assert.Equal("1. Ann 20 | 2. Cid 10 | 3.  0", Board());
 	}
 
@@ -317,6 +320,22 @@ public class MatchTests : GameTest
 		Do("wait 3.02");
 		Assert.InRange(((Vector2)Find("Bot9").transform.position - new Vector2(-50f, 50f)).magnitude, 0f, 0.5f);
 		Assert.Equal(0.2f, wanderer.playerSpeed);
+
+		// A second bot with its own trail leaves Bot1's trail as it was.
+		var trail2 = new GameObject("Bot2Trail") { tag = "BotTrail" };
+		trail2.AddComponent<MeshFilter>();
+		trail2.AddComponent<Renderer>().material = new Material();
+		trail2.AddComponent<PolygonCollider2D>();
+		var bot2 = new GameObject("Bot2").AddComponent<PlayerAI>();
+		bot2.myTrail = bot2.gameObject.AddComponent<Trail>();
+		bot2.customTrail = bot2.gameObject.AddComponent<CustomizeTrail>();
+		bot2.customTrail.mat00 = new Material();
+		bot2.bot1Trail = trail2;
+		Do("wait 0.02");
+		var bot1 = Get<PlayerAI>("Bot1");
+		Assert.Same(Find("Bot1Trail").GetComponent<MeshFilter>().mesh, bot1.myTrail.mesh);
+		Assert.Same(Find("Bot1Trail").GetComponent<PolygonCollider2D>(), bot1.myTrail.collider);
+		Assert.Same(trail2.GetComponent<PolygonCollider2D>(), bot2.myTrail.collider);
 	}
 
 	// Job 19
@@ -362,6 +381,9 @@ public class MatchTests : GameTest
 		Assert.Equal(Quaternion.identity, canvas.rotation);
 
 		Do("wait 5");
+		Assert.Equal(full, tagline.text);
+		// Typing again, even over a run still typing, starts from empty.
+		Do("click UITextTypeWriter.ChangeNames", "wait 0.3", "click UITextTypeWriter.ChangeNames", "wait 5.5");
 		Assert.Equal(full, tagline.text);
 		Do("click MainMenuScript.PlayButtonDown");
 		while (!Out.Contains("scene 2"))

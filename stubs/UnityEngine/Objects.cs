@@ -155,7 +155,12 @@ namespace UnityEngine
 
 		public void StartCoroutine(string methodName)
 		{
-			Host.StartCoroutine(this, (IEnumerator)Host.Call(this, methodName));
+			Host.StartCoroutine(this, (IEnumerator)Host.Call(this, methodName), methodName);
+		}
+
+		public void StopCoroutine(string methodName)
+		{
+			Host.StopCoroutine(this, methodName);
 		}
 	}
 
