@@ -181,17 +181,15 @@ public class Player : Photon.PunBehaviour {
                 secondPlaceScore.text = string.Empty;
                 thirdPlaceDisp.text = "3. ";
                 thirdPlaceScore.text = string.Empty;
-                firstPlayer = string.Empty;
-                firstPlaceScoreNum = 0;
-                secondPlayer = string.Empty;
-                secondPlaceScoreNum = 0;
-                thirdPlayer = string.Empty;
-                thirdPlaceScoreNum = 0;
                 previousListSize = PhotonNetwork.playerList.Length;
 
             }
-            firstPlayer = secondPlayer = thirdPlayer = string.Empty;
-            firstPlaceScoreNum = secondPlaceScoreNum = thirdPlaceScoreNum = 0;
+            firstPlayer = string.Empty;
+            firstPlaceScoreNum = 0;
+            secondPlayer = string.Empty;
+            secondPlaceScoreNum = 0;
+            thirdPlayer = string.Empty;
+            thirdPlaceScoreNum = 0;
             List<int> playerScoresList = new List<int>();
             List<string> playerNamesList = new List<string>();
             
