@@ -79,7 +79,7 @@ void Start ()
 {
 // Copies the selection from CustomizeCharacter2.playerInt once at start; later changes there are
 // not picked up here.
-textureNum = CustomizeCharacter2. playerInt;
+textureNum = CustomizeCharacter2.playerInt;
 }
 
 void initPlayer()

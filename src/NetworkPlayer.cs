@@ -63,7 +63,7 @@ public class NetworkPlayer : Photon.PunBehaviour
 
 					trailController.lifeTime = 0f;
 					trailController.transform.position = individualTrail.transform.position;
-					trailController.mesh = trailController.mesh = new Mesh ();
+					trailController.mesh = new Mesh ();
 					individualTrail.GetComponent<MeshFilter> ().mesh = trailController.mesh;
 					trailController.trailMaterial = individualTrail.GetComponent<Renderer> ().material;
 					trailController.collider = individualTrail.GetComponent<PolygonCollider2D> ();

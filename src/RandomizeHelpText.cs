@@ -35,15 +35,15 @@ public class RandomizeHelpText : MonoBehaviour {
 			helpTextAnim.Play ();
 			txt.fontSize = 15;
 			txt.color = helpColor;
-			yield return new WaitForSeconds (0.25f);;
+			yield return new WaitForSeconds (0.25f);
 			txt.text = "You can destroy other cars and yourself with your trail";
 			yield return new WaitForSeconds (4.75f);
 			helpTextAnim.Play ();
-			yield return new WaitForSeconds (0.25f);;
+			yield return new WaitForSeconds (0.25f);
 			txt.text = "All Racecars spawn in the middle of the map making it a high-risk region";
 			yield return new WaitForSeconds (4.75f);
 			helpTextAnim.Play ();
-			yield return new WaitForSeconds (0.25f);;
+			yield return new WaitForSeconds (0.25f);
 			txt.text = "You are invincible from death within the first 4 seconds of the game";
 			if (!PhotonNetwork.connected) {
 				txt.fontSize = 18;
@@ -52,7 +52,7 @@ public class RandomizeHelpText : MonoBehaviour {
 			}
 			yield return new WaitForSeconds (4.75f);
 			helpTextAnim.Play ();
-			yield return new WaitForSeconds (0.25f);;
+			yield return new WaitForSeconds (0.25f);
 			txt.text = "The more fuel you pick up the faster you will be";
 			if (!PhotonNetwork.connected) {
 				txt.fontSize = 18;
