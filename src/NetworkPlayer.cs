@@ -185,8 +185,7 @@ public class NetworkPlayer : Photon.PunBehaviour
 		void PowerUpAnim (Vector3 clr)
 		{
 			// The colour comes in as a Vector3 holding RGB; alpha is 1.
-			Color temp = new Color (clr.x, clr.y, clr.z);
-			customPowerUpColor.ChangeCharacterColor (temp);
+			customPowerUpColor.ChangeCharacterColor (new Color (clr.x, clr.y, clr.z));
 			powerUpAnim.Play ();
 		}
 

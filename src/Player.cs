@@ -267,10 +267,9 @@ public class Player : Photon.PunBehaviour {
                         //AllColor Change Animation
                         powerUpAnim.Play();
                         //Send An Animation Call To Others
-                        Color c2 = new Color(pwrUp.thisRenderer.color.r, pwrUp.thisRenderer.color.g, pwrUp.thisRenderer.color.b);
                         // The colour travels as a Vector3 because PUN serializes Vector3 natively
                         // as an RPC argument.
-                        Vector3 v = new Vector3(c2.r, c2.g, c2.b);
+                        Vector3 v = new Vector3(pwrUp.thisRenderer.color.r, pwrUp.thisRenderer.color.g, pwrUp.thisRenderer.color.b);
                         photonView.RPC("PowerUpAnim", PhotonTargets.Others, v);
                         //Increase Player Speed
                         playerSpeed = playerSpeed + 0.00875f;
@@ -282,8 +281,7 @@ public class Player : Photon.PunBehaviour {
                         //AllColor Change Animation
                         powerUpAnim.Play();
                         //Send An Animation Call To Others
-                        Color c2 = new Color(pwrUp.thisRenderer.color.r, pwrUp.thisRenderer.color.g, pwrUp.thisRenderer.color.b);
-                        Vector3 v = new Vector3(c2.r, c2.g, c2.b);
+                        Vector3 v = new Vector3(pwrUp.thisRenderer.color.r, pwrUp.thisRenderer.color.g, pwrUp.thisRenderer.color.b);
                         photonView.RPC("PowerUpAnim", PhotonTargets.Others, v);
                         //Increase Player Speed
                         playerSpeed = playerSpeed + 0.00875f;
