@@ -17,12 +17,12 @@ public Animation rightAnim;
 	// Players whose saved high score is under 5, including those with none saved, still see the
 	// hint.
 	if(PlayerPrefs.GetInt("HighScore") < 5)
-	StartCoroutine("After3Enum");
+	StartCoroutine("After1Enum");
 	else
 	swipe.SetActive(false);
 	}
 	
-	IEnumerator After3Enum()
+	IEnumerator After1Enum()
 	{
 	swipeAnim.Play();
 	// Hidden after 1 second despite the class name.

@@ -42,8 +42,8 @@ public class Player : Photon.PunBehaviour {
     /// back to blank when the player count changes.
     /// </summary>
     int firstPlaceScoreNum = -1, secondPlaceScoreNum = -1, thirdPlaceScoreNum = -1;
-    string[] topFiveNames;
-    int[] topFiveScores;
+    string[] topThreeNames;
+    int[] topThreeScores;
 
     public PlayerScoreManager playerScoreMgr;
 
@@ -69,7 +69,7 @@ public class Player : Photon.PunBehaviour {
 
 
     bool isSet = false;
-    bool wait5;
+    bool wait4;
     float fingerStartTime = 0.0f;
     Vector2 fingerStartPos = Vector2.zero;
     bool isSwipe = false;
@@ -99,9 +99,9 @@ public class Player : Photon.PunBehaviour {
     // Use this for initialization
     void Start() {
         // The trail is revealed only after the first 4-second wait, and turn input is throttled
-        // until Wait5sec ends, which is also 4 seconds.
+        // until Wait4sec ends, also 4 seconds in.
         StartCoroutine("activateTrails");
-        StartCoroutine("Wait5sec");
+        StartCoroutine("Wait4sec");
 
         MainMenuCam = GameObject.FindGameObjectWithTag("MainMenuCamera");
         // The menu camera is destroyed so that this scene's camera is the only one rendering.
@@ -170,8 +170,8 @@ public class Player : Photon.PunBehaviour {
         while (true) {
             yield return new WaitForSeconds(4f);
             InitDisplays();
-            topFiveNames = new string[3];
-            topFiveScores = new int[3];
+            topThreeNames = new string[3];
+            topThreeScores = new int[3];
 
             //Resets Leaderboard On Any New Join Or Disconnect
             if (previousListSize != PhotonNetwork.playerList.Length) {
@@ -217,26 +217,26 @@ public class Player : Photon.PunBehaviour {
                     thirdPlayer = playerNamesList[i];
                 }
             }
-            topFiveNames[0] = firstPlayer;
-            topFiveNames[1] = secondPlayer;
-            topFiveNames[2] = thirdPlayer;
-            topFiveScores[0] = firstPlaceScoreNum;
-            topFiveScores[1] = secondPlaceScoreNum;
-            topFiveScores[2] = thirdPlaceScoreNum;
+            topThreeNames[0] = firstPlayer;
+            topThreeNames[1] = secondPlayer;
+            topThreeNames[2] = thirdPlayer;
+            topThreeScores[0] = firstPlaceScoreNum;
+            topThreeScores[1] = secondPlaceScoreNum;
+            topThreeScores[2] = thirdPlaceScoreNum;
             //Updates The Text View Display
             //If Statements Prevent Out Of Index Nullreferences
             if (firstPlayer != null) {
-                firstPlaceDisp.text = "1. " + topFiveNames[0];
-                firstPlaceScore.text = topFiveScores[0].ToString();
+                firstPlaceDisp.text = "1. " + topThreeNames[0];
+                firstPlaceScore.text = topThreeScores[0].ToString();
             }
-            if (secondPlayer != null && topFiveNames[1] != topFiveNames[0]) {
-                secondPlaceDisp.text = "2. " + topFiveNames[1];
-                secondPlaceScore.text = topFiveScores[1].ToString();
+            if (secondPlayer != null && topThreeNames[1] != topThreeNames[0]) {
+                secondPlaceDisp.text = "2. " + topThreeNames[1];
+                secondPlaceScore.text = topThreeScores[1].ToString();
             }
-            if (thirdPlayer != null && topFiveNames[2] != topFiveNames[1]) {
+            if (thirdPlayer != null && topThreeNames[2] != topThreeNames[1]) {
 
-                thirdPlaceDisp.text = "3. " + topFiveNames[2];
-                thirdPlaceScore.text = topFiveScores[2].ToString();
+                thirdPlaceDisp.text = "3. " + topThreeNames[2];
+                thirdPlaceScore.text = topThreeScores[2].ToString();
             }
         }
     }
@@ -436,14 +436,14 @@ public class Player : Photon.PunBehaviour {
         
     }
 
-    IEnumerator Wait5sec() {
+    IEnumerator Wait4sec() {
         yield return new WaitForSeconds(4f);
-        wait5 = true;
+        wait4 = true;
     }
 
     /// <summary>
     /// For 0.3 seconds after a turn, further turns are ignored. It is started only during the first
-    /// 4 seconds, when wait5 is still false.
+    /// 4 seconds, when wait4 is still false.
     /// </summary>
     IEnumerator TapFix() {
         isSet = true;
@@ -454,7 +454,7 @@ public class Player : Photon.PunBehaviour {
     //Left TurnButton
     public void OnPointerDownLeft() {
         if (!isDead && !isSet) {
-            if (wait5 == false) {
+            if (wait4 == false) {
                 //Swipe Error Prevention
                 StartCoroutine("TapFix");
             }
@@ -484,7 +484,7 @@ public class Player : Photon.PunBehaviour {
     //Right Turn button
     public void OnPointerDownRight() {
         if (!isDead && !isSet) {
-            if (wait5 == false) {
+            if (wait4 == false) {
                 //Swipe Error Prevention
                 StartCoroutine("TapFix");
             }

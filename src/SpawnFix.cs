@@ -4,10 +4,10 @@ using UnityEngine;
 
 public class SpawnFix : MonoBehaviour {
 	void OnEnable() {
-		StartCoroutine ("Wait3Sec");
+		StartCoroutine ("Wait5Sec");
 	}
 
-	IEnumerator Wait3Sec() {
+	IEnumerator Wait5Sec() {
 		yield return new WaitForSeconds (5f);
 		gameObject.tag = "Trail";
 	}
