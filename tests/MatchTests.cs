@@ -4,7 +4,7 @@ using UnityEngine;
 using UnityEngine.UI;
 using Xunit;
 
-/// <summary>Jobs 10 to 21 of JOBS.md, the match and what surrounds it, played from the start, and the rules
+/// <summary>The match and what surrounds it, played from the start, and the rules
 /// they rest on: matchmaking's branches, the boost counter, death and the stuck car.</summary>
 public class MatchTests : GameTest
 {
@@ -15,8 +15,6 @@ public class MatchTests : GameTest
 	static Player OwnPlayer => OwnCar.GetComponent<Player>();
 
 	static Vector2 Position(int view) => PhotonServer.View(view).transform.position;
-
-	// Job 10
 
 	[Fact]
 	public void WithNoRoomListedARoomOfTwentyIsCreatedAndTheCarPairedWithItsTrail()
@@ -79,8 +77,6 @@ public class MatchTests : GameTest
 		Assert.NotNull(Find("Menu"));
 	}
 
-	// Job 11
-
 	[Fact]
 	public void TheCarDrivesUpAndTurnsByButtonControllerAndSwipe()
 	{
@@ -132,8 +128,6 @@ public class MatchTests : GameTest
 		Assert.Equal("scene 1", Scene);
 	}
 
-	// Job 12
-
 	[Fact]
 	public void TheTrailStartsAfterASecondInTheSkinsMaterial()
 	{
@@ -145,8 +139,6 @@ public class MatchTests : GameTest
 		Assert.Equal(4f, trail.lifeTime);
 		Assert.Equal("mat03", PhotonServer.View(1002).GetComponent<Renderer>().material.mainTexture.name);
 	}
-
-	// Job 13
 
 	[Fact]
 	public void APickupScoresOneAndComesBackFiveToTwentySecondsLater()
@@ -184,8 +176,6 @@ public class MatchTests : GameTest
 		Assert.Equal(0.2575f, OwnPlayer.playerSpeed, 4);
 		Assert.Equal(100, PlayerScoreManager.score);
 	}
-
-	// Job 14
 
 	[Theory]
 	[InlineData(0, 10, "You scored: 10")]
@@ -228,8 +218,6 @@ public class MatchTests : GameTest
 		Assert.DoesNotContain("rpc giveScore -> ", Out.Replace("rpc giveScore -> Bob (", ""));
 	}
 
-	// Job 15
-
 	[Fact]
 	public void AnotherPlayersGiveScoreAddsTen()
 	{
@@ -240,8 +228,6 @@ public class MatchTests : GameTest
 		Assert.Equal("10", Get<Text>("ScoreText").text);
 		Assert.Equal("+10", OwnPlayer.TrailKillText.text);
 	}
-
-	// Job 16
 
 	[Fact]
 	public void TheScoreboardShowsTheTopThreeAndResetsWhenAPlayerLeaves()
@@ -258,8 +244,6 @@ public class MatchTests : GameTest
 		Do("server leave Bob", "server leave Dan", "wait 4");
 		Assert.Equal("1. Ann 20 | 2. Cid 10 | 3.  0", Board());
 	}
-
-	// Job 17
 
 	[Fact]
 	public void TheOwnCarSendsItsStateAndItsTrailNameAndSkinAt4sAndOnAJoin()
@@ -301,8 +285,6 @@ public class MatchTests : GameTest
 		Assert.Equal(10.5f, Position(2001).x, 3);
 	}
 
-	// Job 18
-
 	[Fact]
 	public void OfflineTheWandererComesBackAfterATrailAndTheOtherBotDies()
 	{
@@ -338,8 +320,6 @@ public class MatchTests : GameTest
 		Assert.Same(trail2.GetComponent<PolygonCollider2D>(), bot2.myTrail.collider);
 	}
 
-	// Job 19
-
 	[Theory]
 	[InlineData(4, true)]
 	[InlineData(5, false)]
@@ -360,8 +340,6 @@ public class MatchTests : GameTest
 		Do("wait 3");
 		Assert.Equal("Trail", Find("SpawnBlock").tag);
 	}
-
-	// Job 20
 
 	[Fact]
 	public void TheMenuTypesItsTaglineFadesKeepsItsRotationAndCameraAcrossTheLoad()
@@ -391,8 +369,6 @@ public class MatchTests : GameTest
 		Assert.NotNull(Find("MainMenuCamera"));
 		Assert.Null(Find("Menu"));
 	}
-
-	// Job 21
 
 	[Fact]
 	public void TheScoreTableKeepsScoresByUserAndTypeAndSortsNames()

@@ -4,7 +4,7 @@ using UnityEngine.UI;
 using Xunit;
 
 /// <summary>The menu (scene 1) as a player uses it: connecting, sound, credits, character select, rewards,
-/// name, store and unlock requirements (jobs 1 to 9), and the rules they rest on.</summary>
+/// name, store and unlock requirements, and the rules they rest on.</summary>
 public class MenuTests : GameTest
 {
 	static MainMenuScript Menu => Get<MainMenuScript>("Menu");
@@ -196,7 +196,7 @@ public class MenuTests : GameTest
 		Assert.Equal("sprite00", info.img.sprite.name);
 	}
 
-	// The rules the jobs rest on.
+	// The rules they rest on.
 
 	[Fact]
 	public void RewardSkinsAreLockedUntilTheirUnlockOtherSkinsFree()
