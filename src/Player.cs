@@ -200,19 +200,19 @@ public class Player : Photon.PunBehaviour {
             }
             //Organizer Scores In Order From 1st Place To Last
             for (int i = 0; i < PhotonNetwork.playerList.Length; i++) {
-                if (playerScoresList[i] >= firstPlaceScoreNum && playerScoresList[i] != firstPlaceScoreNum) {
+                if (playerScoresList[i] > firstPlaceScoreNum) {
                     thirdPlaceScoreNum = secondPlaceScoreNum;
                     thirdPlayer = secondPlayer;
                     secondPlaceScoreNum = firstPlaceScoreNum;
                     secondPlayer = firstPlayer;
                     firstPlaceScoreNum = playerScoresList[i];
                     firstPlayer = playerNamesList[i];
-                } else if (playerScoresList[i] <= firstPlaceScoreNum && playerScoresList[i] > secondPlaceScoreNum && playerScoresList[i] != secondPlaceScoreNum) {
+                } else if (playerScoresList[i] <= firstPlaceScoreNum && playerScoresList[i] > secondPlaceScoreNum) {
                     thirdPlaceScoreNum = secondPlaceScoreNum;
                     thirdPlayer = secondPlayer;
                     secondPlaceScoreNum = playerScoresList[i];
                     secondPlayer = playerNamesList[i];
-                } else if (playerScoresList[i] <= secondPlaceScoreNum && playerScoresList[i] > thirdPlaceScoreNum && playerScoresList[i] != thirdPlaceScoreNum) {
+                } else if (playerScoresList[i] <= secondPlaceScoreNum && playerScoresList[i] > thirdPlaceScoreNum) {
                     thirdPlaceScoreNum = playerScoresList[i];
                     thirdPlayer = playerNamesList[i];
                 }
